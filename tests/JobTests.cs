@@ -1,0 +1,12 @@
+using Xunit;
+
+public class JobTests : SceneTest
+{
+    [Fact]
+    public void MenuStartShowsTheWelcomePromptsOnAFirstRun()
+    {
+        Assert.True(UI.UnlockGamePrompt.activeSelf);
+        Assert.True(UI.FreeCashPrompt.activeSelf);
+        Assert.True(Scene.Ads.IsGamePromptUsed);
+    }
+}
