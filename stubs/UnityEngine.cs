@@ -89,7 +89,6 @@ namespace UnityEngine
         {
             T component = new T();
             component.gameObject = this;
-            component.name = name;
             for (Type type = typeof(T); type != typeof(Component); type = type.BaseType)
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -154,12 +153,9 @@ namespace UnityEngine
         }
     }
 
-    public class Collider : Component
+    public abstract class Collider : Component
     {
-        public virtual Vector3 ClosestPoint(Vector3 position)
-        {
-            return transform.position;
-        }
+        public abstract Vector3 ClosestPoint(Vector3 position);
     }
 
     public class BoxCollider : Collider
