@@ -87,8 +87,7 @@ public class JobTests : SceneTest
         UI.SetControls();
         Assert.Equal(1, PlayerPrefs.GetInt("Controls"));
 
-        WelcomeScene next = new WelcomeScene();
-        next.Load();
+        WelcomeScene next = Restart();
         Assert.False(next.Car.steeringWheelControl);
     }
 
@@ -120,8 +119,7 @@ public class JobTests : SceneTest
         Assert.True(Scene.Mission.BGSound.mute);
         Assert.True(UI.Music.Second.activeSelf);
 
-        WelcomeScene next = new WelcomeScene();
-        next.Load();
+        WelcomeScene next = Restart();
         Assert.False(next.Mission.Music);
         Assert.True(next.Mission.BGSound.mute);
     }
@@ -204,8 +202,7 @@ public class JobTests : SceneTest
         Assert.True(UI.PrevSLPage.interactable);
         Assert.Equal(1, PlayerPrefs.GetInt("LevelPanelNum"));
 
-        WelcomeScene next = new WelcomeScene();
-        next.Load();
+        WelcomeScene next = Restart();
         Assert.True(next.UI.LevelPanel[1].activeSelf);
         Assert.False(next.UI.LevelPanel[0].activeSelf);
     }
@@ -265,8 +262,7 @@ public class JobTests : SceneTest
         Assert.False(Scene.Splash.splashScreen.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("Splashads"));
 
-        WelcomeScene next = new WelcomeScene();
-        next.Load();
+        WelcomeScene next = Restart();
         Assert.False(next.Splash.splashScreen.activeSelf);
         next.Splash.gameObject.SendMessage("OnDestroy");
         Assert.Equal(0, PlayerPrefs.GetInt("Splashads"));

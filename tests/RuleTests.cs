@@ -7,13 +7,6 @@ using Xunit;
 /// </summary>
 public class RuleTests : SceneTest
 {
-    static WelcomeScene Restart()
-    {
-        WelcomeScene next = new WelcomeScene();
-        next.Load();
-        return next;
-    }
-
     [Fact]
     public void FreeCashPromptShowsTwiceOnAFirstRunThenOncePerLaunch()
     {

@@ -30,6 +30,16 @@ public abstract class SceneTest
     }
 
     /// <summary>
+    /// The welcome scene loaded again in the same run, as the game does on returning to it.
+    /// </summary>
+    protected static WelcomeScene Restart()
+    {
+        WelcomeScene next = new WelcomeScene();
+        next.Load();
+        return next;
+    }
+
+    /// <summary>
     /// What the action prints to the console (links opened, ads shown, gizmos drawn).
     /// </summary>
     protected static string Printed(Action action)
