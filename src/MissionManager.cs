@@ -44,10 +44,11 @@ public class MissionManager : MonoBehaviour
     /// </summary>
     public void UpdateCurrency(float coin)
     {
-        PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + (int)coin);
+        int cash = PlayerPrefs.GetInt("Cash") + (int)coin;
+        PlayerPrefs.SetInt("Cash", cash);
         foreach (Text text in UIManager.Instance.CurrencyText)
         {
-            text.text = PlayerPrefs.GetInt("Cash").ToString();
+            text.text = cash.ToString();
         }
     }
 }
