@@ -434,11 +434,11 @@ public class UIManager : MonoBehaviour
             case "Info":
                 if (!PanelList[8].activeInHierarchy)
                 {
-                    DoPlayAnime(MoreOption);
+                    DoPlayAnime(GameInfo);
                 }
                 else
                 {
-                    DoBackAnime(MoreOption);
+                    DoBackAnime(GameInfo);
                 }
                 break;
             case "GameOption":
@@ -910,19 +910,11 @@ public class UIManager : MonoBehaviour
         TorqueBar.fillAmount = torque;
         GripBar.fillAmount = grip;
         SuspensionBar.fillAmount = suspension;
-        PowerBarText.text = power.ToString() + "%";
-        TorqueBarText.text = torque.ToString() + "%";
-        GripBarText.text = grip.ToString() + "%";
-        SuspensionBarText.text = suspension.ToString() + "%";
-
-        // Bar values lie in 0..1, so each label starts as the raw fraction, and dropping the first
-        // two characters removes the leading "0." part. For example, 0.75 prints as "0.75%" and
-        // becomes "75%". This relies on the value printing with one leading digit and a
-        // one-character separator.
-        PowerBarText.text = PowerBarText.text.Substring(2);
-        TorqueBarText.text = TorqueBarText.text.Substring(2);
-        GripBarText.text = GripBarText.text.Substring(2);
-        SuspensionBarText.text = SuspensionBarText.text.Substring(2);
+        // Bar values lie in 0..1, so each label shows the value as a whole percent: 0.75 is "75%".
+        PowerBarText.text = (power * 100).ToString("0") + "%";
+        TorqueBarText.text = (torque * 100).ToString("0") + "%";
+        GripBarText.text = (grip * 100).ToString("0") + "%";
+        SuspensionBarText.text = (suspension * 100).ToString("0") + "%";
     }
 
     /// <summary>

@@ -190,6 +190,13 @@ public class JobTests : SceneTest
         Assert.Equal("25%", UI.TorqueBarText.text);
         Assert.Equal("35%", UI.GripBarText.text);
         Assert.Equal("95%", UI.SuspensionBarText.text);
+
+        UI.SetVehicleBar(0.5f, 1f, 0f, 0.05f);
+
+        Assert.Equal("50%", UI.PowerBarText.text);
+        Assert.Equal("100%", UI.TorqueBarText.text);
+        Assert.Equal("0%", UI.GripBarText.text);
+        Assert.Equal("5%", UI.SuspensionBarText.text);
     }
 
     [Fact]
