@@ -17,7 +17,7 @@ public class MissionManager : MonoBehaviour
         if (PlayerPrefs.HasKey("MusicPref"))
         {
             Music = PlayerPrefs.GetInt("MusicPref") == 1;
-            if ((bool)BGSound)
+            if (BGSound)
                 BGSound.mute = !Music;
         }
     }

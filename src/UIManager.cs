@@ -544,8 +544,7 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Saves the choice under "MusicPref" and mutes or unmutes BGSound only when it exists. The
-    /// (bool) cast is Unity's check for a missing or destroyed object.
+    /// Saves the choice under "MusicPref" and mutes or unmutes BGSound only when it exists.
     /// </summary>
     public void SetMusic()
     {
@@ -553,14 +552,14 @@ public class UIManager : MonoBehaviour
         {
             SetToggle(Music, 1);
             PlayerPrefs.SetInt("MusicPref", 1);
-            if ((bool)MissionManager.instance.BGSound)
+            if (MissionManager.instance.BGSound)
                 MissionManager.instance.BGSound.mute = false;
         }
         else
         {
             SetToggle(Music, 0);
             PlayerPrefs.SetInt("MusicPref", 0);
-            if ((bool)MissionManager.instance.BGSound)
+            if (MissionManager.instance.BGSound)
                 MissionManager.instance.BGSound.mute = true;
         }
     }
