@@ -35,14 +35,14 @@ public class TrailerManager : MonoBehaviour {
     public bool ActiveTrailer = true;          //trailer mechanic active or deactice
 
     /// <summary>
-    /// Uses TrailerActive1, which neither sets TruckManager.TailerActive nor changes the centre of
+    /// Uses TrailerRefresh, which neither sets TruckManager.TailerActive nor changes the centre of
     /// mass, and applies whatever CurrentTrailer already holds.
     /// </summary>
     private void OnEnable()
     {
         if (ActiveTrailer)
         {
-            TrailerActive1();
+            TrailerRefresh();
         }          
 
     }
@@ -75,7 +75,7 @@ public class TrailerManager : MonoBehaviour {
         if (!Trailer.activeInHierarchy) Trailer.SetActive(true);   //set trailer
 
         //off last selected 
-        foreach (GameObject trh in PlayerLoader) if (trh.activeInHierarchy) trh.SetActive(false);          
+        foreach (GameObject loader in PlayerLoader) if (loader.activeInHierarchy) loader.SetActive(false);          
 
 
         //set Center of truck1
@@ -136,13 +136,13 @@ public class TrailerManager : MonoBehaviour {
     }
 
     //set active false for refresh on ready
-    private void TrailerActive1()
+    private void TrailerRefresh()
     {
         
         if (!Trailer.activeInHierarchy) Trailer.SetActive(true);   //set trailer
 
         //off last selected 
-        foreach (GameObject trh in PlayerLoader) if (trh.activeInHierarchy) trh.SetActive(false);
+        foreach (GameObject loader in PlayerLoader) if (loader.activeInHierarchy) loader.SetActive(false);
 
 
         if (TrailerWheelActive[CurrentTrailer] == 0)
