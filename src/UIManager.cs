@@ -595,17 +595,17 @@ public class UIManager : MonoBehaviour
         }
     }
 
-    void SetToggleUI(ToggleOption play, bool BoolOn)
+    void SetToggleUI(ToggleOption Option, bool BoolOn)
     {
         if (BoolOn)
         {
-            play.First.SetActive(true);
-            play.Second.SetActive(false);
+            Option.First.SetActive(true);
+            Option.Second.SetActive(false);
         }
         else
         {
-            play.First.SetActive(false);
-            play.Second.SetActive(true);
+            Option.First.SetActive(false);
+            Option.Second.SetActive(true);
         }
     }
     public void DoReset()
