@@ -3,7 +3,7 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: sequences across starts, one-time prompts, bounds and ignored cases.
+/// The rules the features rest on: sequences across starts, one-time prompts, bounds and ignored cases.
 /// </summary>
 public class RuleTests : SceneTest
 {

@@ -3,9 +3,9 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
-/// One test a job, driven on the example's scene as a button or the engine drives it.
+/// One test per feature, driven on the example's scene as a button or the engine drives it.
 /// </summary>
-public class JobTests : SceneTest
+public class FeatureTests : SceneTest
 {
     [Fact]
     public void MenuStartShowsTheWelcomePromptsOnAFirstRun()
