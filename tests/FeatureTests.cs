@@ -70,6 +70,7 @@ public class FeatureTests : SceneTest
         UI.MorePenel("MoreOption");
         Assert.True(UI.MoreOption[0].gameObject.activeSelf);
         UI.MorePenel("Info");
+        Assert.Equal("Forward", UI.GameInfo[0].LastRun);
         Assert.Equal("Forward", UI.MoreOption[0].LastRun);
         UI.MorePenel("MoreOption");
         Assert.Equal("Backwards", UI.MoreOption[0].LastRun);
